@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour with no members.
+/// </summary>
+public class GameManager : MonoBehaviour {
+}

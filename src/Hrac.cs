@@ -1,0 +1,161 @@
+using UnityEngine;
+
+public class Hrac : MonoBehaviour {
+
+	static float kredit;
+	static int vklad; 
+	static int poistne;
+	static int kreditReset = 500;
+
+	static public float Kredit {
+		get {
+			return kredit;
+		}
+		set {
+			kredit = value;
+		}
+	}
+
+	static public int Vklad {
+		get {
+			return vklad;
+		}
+		set {
+			vklad = value;
+		}
+	}
+
+
+	static public int Poistne {
+		get {
+			return poistne;
+		}
+		set {
+			float hodnota = value;
+			// The setter halves whatever is assigned, so Poistne = x stores x / 2 with integer
+			// truncation.
+			poistne = (int)(hodnota / 2f);
+		}
+	}
+		
+	// Use this for initialization
+	void Start () 
+	{
+		// A saved credit of zero or less starts at 500.
+		Kredit = GameSettings.settings.Kredit;
+
+		if ( Kredit <= 0 ) {
+			Kredit = 500;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+
+	#region Financie 
+
+	static public void ZvysitKredit(float nasobok)
+	{
+		// Adds the stake back plus the truncated winnings and clears the stake. For example, a
+		// stake of 10 at a multiplier of 1 adds 20.
+		int hodnota = vklad + (int)( vklad * nasobok );
+		Kredit += hodnota;
+		Vklad = 0;
+	}
+
+	static public int ZvysitKredit1(float nasobok)
+	{
+		int hodnota = vklad + (int)( vklad * nasobok );
+		Kredit += hodnota;
+		Vklad = 0;
+
+		return hodnota;
+	}
+
+	static public void VratitVklad()
+	{
+		Kredit += vklad;
+		Vklad = 0;
+	}
+
+	static public void VratitPolovicuVkladu  ()
+	{
+		int hodnota = vklad / 2;
+		Kredit += hodnota;
+		Vklad = 0;
+	}
+
+	static public void ZnizitVklad  ()
+	{
+		Vklad = 0;
+	}
+
+	static public bool Vlozit( int hodnota )
+	{
+		// Moves credit into the stake only when the credit would not go below zero.
+		if (Kredit - hodnota >= 0) {
+			Vklad += hodnota;
+			Kredit -= hodnota;
+			return true;
+		} else {
+			return false;
+		}
+	}
+
+	static public void ResetKredit()
+	{
+		Kredit = kreditReset;
+	}
+
+	static public bool JeDostKreditu()
+	{
+		if ( Vklad < Kredit ) {
+			return true;
+		} else {
+			return false;
+		}
+	}
+
+	static public bool JeDostKredituInsurance ()
+	{
+		if ( Vklad / 2 < Kredit ) {
+			return true;
+		} else {
+			return false;
+		}
+	}
+
+	static public string GetVklad()
+	{
+		if (vklad <= 0) {
+			return string.Empty;
+		} else {
+			return vklad.ToString();
+		}
+	}
+
+	static public void VlozitPoistne (  )
+	{
+		// Because the setter halves again, a stake of 20 stores 5, not 10.
+		Poistne = Vklad / 2;
+		Kredit -= Poistne;
+	}
+
+	static public void VratitPositne ()
+	{
+		Poistne = 0;
+	}
+
+	static public void VyhraInsurance ()
+	{
+		// Pays the insurance back twice, clears the stake and resets Poistne.
+		int kredit = Poistne * 2;
+		Hrac.Kredit += kredit;
+		Vklad = 0;
+		Poistne = 0;
+	}
+	#endregion
+}

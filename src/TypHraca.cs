@@ -1,0 +1,4 @@
+/// <summary>
+/// Two player kinds. clovek is first, so it is the default value.
+/// </summary>
+public enum TypHraca {clovek, pc};

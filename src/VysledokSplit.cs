@@ -1,0 +1,87 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+
+    /// <summary>
+    /// Spawns the result badge for one split hand under vysledokCiel and shows its text silently.
+    /// </summary>
+    public class VysledokSplit : MonoBehaviour
+    {
+        public Transform vysledokCiel;
+        public Transform splitLayout;
+        GameObject vysledok;
+        VysledokHry vysledokHry;
+        public GameObject Vyhra;
+        public GameObject Remiza;
+        public GameObject Bust;
+        public GameObject Prehra;
+        public float OffsetX;
+
+        public float Scale = 0.8f;
+        // Use this for initialization
+        void Start()
+        {
+            // The result anchor is placed on the hand's layout at startup.
+            vysledokCiel.position = splitLayout.position;
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+
+        }
+
+
+        public void Zobrazit(Vysledok vys)
+        {
+            string sprava = string.Empty;
+            switch (vys)
+            {
+                case (Vysledok.vitazstvo):
+                    vysledok = (GameObject)Instantiate(Vyhra, vysledokCiel.position, Quaternion.identity);
+                    sprava = "PLAYER WINS!";
+                    break;
+
+                case (Vysledok.prehra):
+                    vysledok = (GameObject)Instantiate(Prehra, vysledokCiel.position, Quaternion.identity);
+                    sprava = "DEALER WINS!";
+                    break;
+
+                case (Vysledok.bust):
+                    vysledok = (GameObject)Instantiate(Bust, vysledokCiel.position, Quaternion.identity);
+                    sprava = "BUST!";
+                    break;
+
+                case (Vysledok.remiza):
+                    vysledok = (GameObject)Instantiate(Remiza, vysledokCiel.position, Quaternion.identity);
+                    sprava = "PUSH!";
+                    break;
+
+                case (Vysledok.bjHrac):
+                    vysledok = (GameObject)Instantiate(Vyhra, vysledokCiel.position, Quaternion.identity);
+                    sprava = "BLACKJACK!";
+                    break;
+                case (Vysledok.bjPc):
+                    vysledok = (GameObject)Instantiate(Prehra, vysledokCiel.position, Quaternion.identity);
+                    sprava = "DEALER WINS!";
+                    break;
+
+                // For nic, no badge is created, so vysledok keeps an earlier or empty value before
+                // the lines below use it.
+                case (Vysledok.nic):
+                    break;
+            }
+            vysledok.transform.SetParent(vysledokCiel);
+            // The scale is the fixed 0.8 here; the Scale field is not used.
+            vysledok.transform.localScale = new Vector3(0.8f, 0.8f, 1);
+            vysledokHry = vysledok.GetComponent<VysledokHry>();
+            vysledokHry.ShowBezZvuku(sprava);
+        }
+
+        public void Skryt()
+        {
+            // Only the most recently spawned badge is destroyed.
+            Destroy(vysledok);
+        }
+    }
