@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public delegate void CasovacStop();
 /// <summary>
 /// Countdown timer that only advances when Update is called by its owner. A one-shot run resets to
 /// the start value and then raises udalostStop.

@@ -322,7 +322,7 @@ public class GameEvent : MonoBehaviour {
 	}
 
 	private void hra_udalostTlacitka(AkeTlacitko tlacitko){
-		if(tlacitko == AkeTlacitko.dvojnasobok)
+		if(tlacitko == AkeTlacitko.dvaKrat)
 			ButtonDouble.Show ();
 		
 		if(tlacitko == AkeTlacitko.split)

@@ -1,10 +1,6 @@
 using UnityEngine;
 using SmartLocalization;
 
-public delegate void koniecKola( Vysledok vysledok );
-public delegate void zmenaTlacitka (AkeTlacitko tlAke );
-public delegate void castiHry (HerneCasti hc);
-
 public class Hra : MonoBehaviour {
 
 	public GameObject Karta;

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public delegate void KartaDelegat ();
-
 public class KartaGame : MonoBehaviour {
 
 	public float CielUhol;

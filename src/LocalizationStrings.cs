@@ -2,7 +2,6 @@ using System;
 using SmartLocalization;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Fills menu and game texts from SmartLocalization and rewrites all of them on every language

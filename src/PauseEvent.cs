@@ -74,7 +74,7 @@ public class PauseEvent : MonoBehaviour
         jePausaMenuZobrazene = false;
         PozadiePauza.SetActive(false);
         Hide();
-        ScreenManager.screenManager.Zobrazit(ScreenType.MENU);  
+        ScreenManager.screenManager.Zobrazit(ScreenType.Menu);  
     }
 
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum TypHraca { hrac, pc}
-
 /// <summary>
 /// One hand on the table, either the player's or the dealer's. It lays cards out in a fan, counts
 /// the points and raises events when a card lands or flips.

@@ -26,7 +26,7 @@ public class ScreenEvents : MonoBehaviour
 
     void Update()
     {
-        if(ScreenManager.screenManager.AktualnyScreen==ScreenType.MENU)
+        if(ScreenManager.screenManager.AktualnyScreen==ScreenType.Menu)
         {
             if (Input.GetKeyDown(KeyCode.Escape))
             {

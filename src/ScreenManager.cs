@@ -1,16 +1,6 @@
 using UnityEngine;
 
 
-public enum ScreenType
-{
-    MENU,
-    HRA,
-    PERSON,
-    INSTRUKCIA,
-    BACKGROUNDS,
-    ICON
-}
-
 public class ScreenManager : MonoBehaviour
 {
 
