@@ -30,7 +30,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "blackjack");
+        static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "blackjack");
 
         // A writable folder for the game's own files; the start and the tests may point it elsewhere.
         public static string persistentDataPath
