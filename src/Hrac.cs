@@ -139,8 +139,8 @@ public class Hrac : MonoBehaviour {
 
 	static public void VlozitPoistne (  )
 	{
-		// Because the setter halves again, a stake of 20 stores 5, not 10.
-		Poistne = Vklad / 2;
+		// The setter halves the stake, so a stake of 20 stores 10.
+		Poistne = Vklad;
 		Kredit -= Poistne;
 	}
 

@@ -309,8 +309,7 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// This always returns the low total, moznostiBodov[0], even when a soft total is also
-    /// possible.
+    /// Returns the soft total, moznostiBodov[1], where one exists, else the low total.
     /// </summary>
     public int GetBody()
     {
@@ -321,7 +320,7 @@ public class Player : MonoBehaviour
             BodoveSkore = moznostiBodov[0];
         else 
         {
-            BodoveSkore = moznostiBodov[0];
+            BodoveSkore = moznostiBodov[1];
         }
 
         return BodoveSkore;
