@@ -274,6 +274,8 @@ public class GameEvent : MonoBehaviour {
 		JeExitOtazka = false;
 		PausaMenu.ClickExitYes ();
 		GameSettings.ZmenitPausa ();
+		// A stake still on the table is returned when the round is abandoned.
+		Hrac.VratitVklad ();
 		// Leaving with no credit left resets it, so the saved credit is not zero or below.
 		if (Hrac.Kredit <= 0f) {
 			Hrac.ResetKredit ();
@@ -285,8 +287,6 @@ public class GameEvent : MonoBehaviour {
 		VkladSplit2.Skryt ();
 		hra.NoveKolo ();
 		hraSplit.NoveKolo ();
-		// A stake still on the table is returned when the round is abandoned.
-		Hrac.VratitVklad ();
 		VlozeneZetony.VymazatZetony ();
 	}
 
