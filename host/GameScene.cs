@@ -436,8 +436,9 @@ public class GameScene
     }
 
     // One typed command: a click, escape, drag DX or wait S; then frames until what it set going is
-    // done. Answers with the screen shown and the buttons that can be clicked now.
-    public string Command(string line)
+    // done (the tests may ask for fewer seconds). Answers with the screen shown and the buttons that
+    // can be clicked now.
+    public string Command(string line, float settle = Settle)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0)
@@ -476,7 +477,7 @@ public class GameScene
                 return "not shown: " + words[0];
             button.Click();
         }
-        Wait(Settle);
+        Wait(settle);
         return Status();
     }
 }
