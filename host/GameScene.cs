@@ -21,10 +21,9 @@ public class GameScene
     public Hra Game;
     public GameEvent Table;
     public PauseEvent Pause;
-    public VlozitZetony Chips;
     public Player Player, Dealer, Split1, Split2;
     public ScrollEffect MenuStrip, PauseStrip;
-    public Sprava MenuExit, Insurance, GameOver, PauseExit;
+    Sprava MenuExit;
     public AudioMixer Mixer = new AudioMixer();
 
     class Target
@@ -330,11 +329,11 @@ public class GameScene
         Clickable("undo", Table.Vklad.gameObject, Table.ClickOdobratZeton);
         var chips = Make("chips on table", game);
         chips.AddComponent<AudioSource>();
-        Chips = Table.VlozeneZetony = chips.AddComponent<VlozitZetony>();
-        Chips.Zetony = prefabs;
-        Chips.RychlostMax = 500;
-        Chips.CielHraca = Make("stake place", game, 0, -3.2f).transform;
-        Chips.clips = new[] { new AudioClip(), new AudioClip() };
+        var placed = Table.VlozeneZetony = chips.AddComponent<VlozitZetony>();
+        placed.Zetony = prefabs;
+        placed.RychlostMax = 500;
+        placed.CielHraca = Make("stake place", game, 0, -3.2f).transform;
+        placed.clips = new[] { new AudioClip(), new AudioClip() };
 
         Texts.Deal = Button("deal", game, Table.ClickDeal, null, true);
         Texts.Clear = Button("clear", game, Table.ClickClear, null, true);
@@ -359,8 +358,8 @@ public class GameScene
         kredit.ButtonClear = Table.ButtonClear;
         kredit.KrivkaScale = Pulse();
 
-        Insurance = Table.Insurance = Dialog("insurance question", game, "insurance", Table.ClickYesInsurance, Table.ClickNoInsurance, out Texts.SpravaInsurance, out Texts.InsuranceYes, out Texts.InsuranceNo);
-        GameOver = Table.GameOver = Dialog("game over", game, "gameover", Table.ClickYesGameOver, Table.ClickNoGameOver, out Texts.SpravaGameOver, out Texts.GameOverYes, out Texts.GameOverNo);
+        Table.Insurance = Dialog("insurance question", game, "insurance", Table.ClickYesInsurance, Table.ClickNoInsurance, out Texts.SpravaInsurance, out Texts.InsuranceYes, out Texts.InsuranceNo);
+        Table.GameOver = Dialog("game over", game, "gameover", Table.ClickYesGameOver, Table.ClickNoGameOver, out Texts.SpravaGameOver, out Texts.GameOverYes, out Texts.GameOverNo);
         Texts.SpravaGameOverPlayAgain = Label("play again", Texts.SpravaGameOver.transform);
 
         Table.VyhraBj = Banner("blackjack banner", game);
@@ -387,7 +386,7 @@ public class GameScene
         PauseStrip.gameObject.SetActive(false);
         Texts.PauseSelect = Button("ok", pause.transform, Pause.ClickOK, PauseBackgroundsOpen);
         Texts.PauseBack = Button("back", pause.transform, Pause.ClickBack, PauseBackgroundsOpen);
-        PauseExit = Pause.Exit = Dialog("pause exit question", pause.transform, "exit", Table.ClickExitYes, Table.ClickExitNo, out Text message, out Text yes, out Text no);
+        Pause.Exit = Dialog("pause exit question", pause.transform, "exit", Table.ClickExitYes, Table.ClickExitNo, out Text message, out Text yes, out Text no);
     }
 
     bool PauseBackgroundsOpen()
