@@ -174,6 +174,7 @@ namespace UnityEngine
                 }
         }
 
+        // A line just printed is not printed again (a label and the text inside it say the same).
         internal static void Print(string line)
         {
             if (Output != null && line != lastLine)
