@@ -27,12 +27,10 @@ static class Scene
         return GameScene.Start();
     }
 
-    // Opens the game again on the same settings folder, as a new start of the program would.
+    // Opens the game again on the settings saved so far, as a new start of the program would.
     public static GameScene Restart()
     {
-        string folder = Folder;
-        string saved = File.ReadAllText(Path.Combine(folder, "settings.json"));
-        return Start(1, saved);
+        return Start(1, File.ReadAllText(Path.Combine(Folder, "settings.json")));
     }
 
     public static SettingsData Saved()
