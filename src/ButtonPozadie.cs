@@ -38,6 +38,12 @@ public class ButtonPozadie : MonoBehaviour {
             JeVybrane = true;
 
         }
+        else
+        {
+            // A button that jumped out of range (ScrollEffect.Zobrazit) falls back to its start scale.
+            s.x = StartScale.x;
+            s.y = StartScale.y;
+        }
         // For positive x this block overwrites the first one, so the scale is symmetric and peaks
         // at x = 0.
         if (transform.position.x > 0 && transform.position.x < MinX)

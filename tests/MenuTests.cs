@@ -123,10 +123,25 @@ public class MenuTests
         s.Command("ok");
         Assert.Equal(3, Scene.Saved().Background);
         s.Command("backgrounds");
-        s.Command("drag 300");
-        Assert.Equal("background-3", s.Settings.Pozadie.sprite.name);
+        s.Command("drag -300");
+        Assert.Equal("background-5", s.Settings.Pozadie.sprite.name);
         s.Command("back");
         Assert.Equal("background-4", s.Settings.Pozadie.sprite.name);
         Assert.Equal(3, Scene.Saved().Background);
+        // Reopened, the strip jumps back to the saved background, and only the centred one counts.
+        s.Command("backgrounds");
+        s.Command("ok");
+        Assert.Equal(3, Scene.Saved().Background);
+
+        // The menu's strip opens on the background chosen in the pause menu and keeps showing it.
+        s.Command("exit");
+        s.Command("exit-yes");
+        s.Command("settings");
+        var seen = new System.IO.StringWriter();
+        Engine.Output = seen;
+        s.Command("backgrounds");
+        Engine.Output = null;
+        Assert.Equal("background-4", s.Settings.Pozadie.sprite.name);
+        Assert.DoesNotContain("table background", seen.ToString());
     }
 }
