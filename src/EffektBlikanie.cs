@@ -48,11 +48,11 @@ public class EffektBlikanie : MonoBehaviour {
 				Vec3.transform.position = Vec2.transform.position;
 				Vec3.transform.Translate(smer.normalized * offset1);
 				i++; 
-				// After the last segment the direction spans the whole path from the first to the
-				// last target, and i is set to -1 so the next arrival restarts at segment 0.
+				// After the last segment the object heads from the last target back to the first,
+				// and i is set to -1 so the next arrival restarts at segment 0.
 				if (i >= ciele.Length - 1) {
-					smer = ciele [ciele.Length - 1].transform.position - ciele [0].transform.position;
-					kam = ciele [ciele.Length - 1].transform.position;
+					smer = ciele [0].transform.position - ciele [ciele.Length - 1].transform.position;
+					kam = ciele [0].transform.position;
 					i = -1;
 				} else {
 					smer = ciele [i + 1].transform.position - ciele [i].transform.position;

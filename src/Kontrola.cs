@@ -78,8 +78,7 @@ public class Kontrola
 	#region // Volanie udalosti 
 
 	/// <summary>
-	/// Unlike GetVysledok, a dealer 21 does not return here, so when the dealer has 21 the event
-	/// can fire twice, once from each block.
+	/// Like GetVysledok, a dealer 21 is settled first and returns, so the event fires once.
 	/// </summary>
 	public void VysledokUdalost( int hrac, int pocetKarietHrac, int pc, int pocetKarietPc)
 	{
@@ -95,6 +94,7 @@ public class Kontrola
 			} else {
 				vysledokHry ( Vysledok.prehra );
 			}
+			return;
 		} 
 
 		//ak nevie busne 

@@ -145,6 +145,7 @@ public class VlozitZetony : MonoBehaviour {
 				Destroy (vlozeneZetony [i]);
 			}
 			vlozeneZetony = new List<GameObject>();
+			vlozeneZetonyHodnota = new List<int>();
 			vlozeneZetonyPoistne = new List<GameObject>();
 		}
 	}

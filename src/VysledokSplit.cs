@@ -67,10 +67,9 @@ using UnityEngine.UI;
                     sprava = "DEALER WINS!";
                     break;
 
-                // For nic, no badge is created, so vysledok keeps an earlier or empty value before
-                // the lines below use it.
-                case (Vysledok.nic):
-                    break;
+                // For nic or insurance no badge is created, so nothing is shown.
+                default:
+                    return;
             }
             vysledok.transform.SetParent(vysledokCiel);
             // The scale is the fixed 0.8 here; the Scale field is not used.
