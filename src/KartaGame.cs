@@ -125,7 +125,7 @@ public class KartaGame : MonoBehaviour {
 					FlipTo ( 180f );
 				}
 
-				if (UdalostKartaDosla != null) {
+				if (OtocitNaKonci && UdalostKartaDosla != null) {
 					UdalostKartaDosla ();
 				}
 			}
@@ -144,7 +144,7 @@ public class KartaGame : MonoBehaviour {
 
 				// The face sprite is swapped in partway through the flip, and flipY makes up for
 				// the 180 degree turn.
-				if (eul.y <= UholFlip + (UholFlip /2f) && karta.sprit != null) {
+				if (eul.y >= UholFlip /2f && karta.sprit != null) {
 					flipSprite = true;
 					GetComponent<SpriteRenderer> ().sprite = karta.sprit;
 					GetComponent<SpriteRenderer> ().flipY = true;
@@ -152,7 +152,7 @@ public class KartaGame : MonoBehaviour {
 			}
 
 			// Snaps to the final angle once y comes within 10 degrees of UholFlip.
-			if (transform.rotation.eulerAngles.y <= UholFlip + 10f) {
+			if (transform.rotation.eulerAngles.y >= UholFlip - 10f) {
 				transform.rotation = Quaternion.Euler ( 0f, 180f, -CielUhol );
 				jeFliping = false;
 				if (UdalostKartaSaOtocila != null) {
