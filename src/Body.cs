@@ -20,10 +20,10 @@ public class Body : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (text != null || textIn != null) {
+		if (text != null)
 			text.text = s;
+		if (textIn != null)
 			textIn.text = s;
-		}
 
 		Aktualizovat ();
 	}

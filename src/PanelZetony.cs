@@ -118,6 +118,7 @@ public class PanelZetony : MonoBehaviour {
 
     private void Zistit()
     {
+        najvysia = -1;
         for (int i = 0; i < ButtonZetony.Length; i++)
         {
             if (Hrac.Kredit >= ButtonZetony[i].Hodnota)

@@ -82,5 +82,6 @@ public class Sprava : MonoBehaviour {
         }
         IsVisible = false;
         preMenu = false;
+        posielac = string.Empty;
     }
 }
