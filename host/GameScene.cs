@@ -35,7 +35,7 @@ public class GameScene
     }
 
     readonly List<Target> buttons = new List<Target>();
-    static readonly FieldInfo pauseBackgroundsOpen = typeof(PauseEvent).GetField("jeBacgroundsMenuZobrazene", BindingFlags.Instance | BindingFlags.NonPublic);
+    static readonly FieldInfo pauseBackgroundsOpen = typeof(PauseEvent).GetField("jeBackgroundsMenuZobrazene", BindingFlags.Instance | BindingFlags.NonPublic);
 
     // Builds the scene, loads it (Awake for all) and runs it until the menu shows.
     public static GameScene Start()

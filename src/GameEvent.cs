@@ -69,10 +69,10 @@ public class GameEvent : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		audio = GetComponent<AudioSource> ();
-		hra.udalostVyledok += hra_udalostVyledok;
+		hra.udalostVysledok += hra_udalostVysledok;
 		hra.udalostTlacitka += hra_udalostTlacitka;
-		hra.udalsotCastiHry += Hra_udalsotCastiHry;
-		hraSplit.udalostVyledokVyhra += hraSplit_udalostVyledokVyhra;
+		hra.udalostCastiHry += Hra_udalostCastiHry;
+		hraSplit.udalostVysledokVyhra += hraSplit_udalostVysledokVyhra;
 	}
 
 	void Update(){
@@ -214,14 +214,14 @@ public class GameEvent : MonoBehaviour {
 		// The insurance question disables the pause menu, so both answers enable it again.
 		PausaMenu.gameObject.SetActive (true);
 		Insurance.Hide ();
-		hra.Insuracne ();
+		hra.Insurance ();
 		JeInsuranceOtazka = false;
 	}
 
 	public void ClickNoInsurance(){
 		PausaMenu.gameObject.SetActive (true);
 		Insurance.Hide ();
-		hra.KontolaPoInsurance ();
+		hra.KontrolaPoInsurance ();
 		JeInsuranceOtazka = false;
 	}
 
@@ -298,7 +298,7 @@ public class GameEvent : MonoBehaviour {
 			Destroy (zeton);
 	}
 		
-	private void Hra_udalsotCastiHry(HerneCasti cast){
+	private void Hra_udalostCastiHry(HerneCasti cast){
 		
 		if (cast == HerneCasti.koniecRozdavania) {
 			ButtonStand.Show ();
@@ -329,7 +329,7 @@ public class GameEvent : MonoBehaviour {
 			ButtonSplit.Show ();
 	}
 
-	private void hra_udalostVyledok(Vysledok vysledok){
+	private void hra_udalostVysledok(Vysledok vysledok){
 		
 		// Losses and a push wait DlzkaCakania (2.2 s by default), a win or blackjack waits 2.8 s,
 		// and insurance waits 1 s.
@@ -413,7 +413,7 @@ public class GameEvent : MonoBehaviour {
 		NoveKolo ();
 	}
 		
-	private void hraSplit_udalostVyledokVyhra(int vyhra){
+	private void hraSplit_udalostVysledokVyhra(int vyhra){
 		CasVysledok = DlzkaCakania;
 
 		// vyhra is added straight to credit and the stake is cleared. A positive amount shows the

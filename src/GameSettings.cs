@@ -93,11 +93,11 @@ public class GameSettings : MonoBehaviour {
 		LoadMusicSounds ();
 	}
 
-	public Sprite  GetSelectedBackgorund(int pozadie){
+	public Sprite  GetSelectedBackground(int pozadie){
 		return Pozadia [pozadie];
 	}
 
-	public Sprite  GetBackgorund(){
+	public Sprite  GetBackground(){
 		return Pozadia [settings.Background];
 	}
 

@@ -34,9 +34,9 @@ public class Hra : MonoBehaviour {
 	HerneCasti casti; 
 	Vysledok vysledok; 
 
-	public event koniecKola udalostVyledok;
+	public event koniecKola udalostVysledok;
 	public event zmenaTlacitka udalostTlacitka;
-	public event castiHry udalsotCastiHry;
+	public event castiHry udalostCastiHry;
 
 	int tah;
 	int tahy; 
@@ -84,7 +84,7 @@ public class Hra : MonoBehaviour {
 	}
 	#endregion
 
-	#region Rodavanie kariet 
+	#region Rozdavanie kariet 
 
 	private void pridatKartuHraca( )
 	{
@@ -103,7 +103,7 @@ public class Hra : MonoBehaviour {
 		if (rozdatKarty) { //ak sa rozdavaju 4 karty 
 			KoniecRozdavania ();
 		} else {
-			KontorlaSkore ();
+			KontrolaSkore ();
 		}
 
 		IdeKarta = false;
@@ -135,12 +135,12 @@ public class Hra : MonoBehaviour {
 			KoniecRozdavania ();
 		} else {
 			if (dohratPC) {
-				kontorlaSkorePC ();
+				kontrolaSkorePC ();
 			}
 		}
 	}
 
-	private void KontorlaSkore()
+	private void KontrolaSkore()
 	{
 		int body = Hrac1.GetBody ();
 
@@ -154,7 +154,7 @@ public class Hra : MonoBehaviour {
 			dohratPC = true;
 		}
 	}
-	private void kontorlaSkorePC ()
+	private void kontrolaSkorePC ()
 	{
 		// With insurance taken the dealer had blackjack, so the round goes straight to the
 		// insurance result without drawing.
@@ -202,7 +202,7 @@ public class Hra : MonoBehaviour {
 	}
 	#endregion
 
-	#region Tkacitka
+	#region Tlacitka
 
 	private void jeDvaKrat ()
 	{
@@ -316,7 +316,7 @@ public class Hra : MonoBehaviour {
 	private void PC_kartaSaOtocila (bool zratat)
 	{
 		PC.kartaSaOtocila -= PC_kartaSaOtocila;
-		kontorlaSkorePC ();
+		kontrolaSkorePC ();
 	}
 	#endregion
 
@@ -331,7 +331,7 @@ public class Hra : MonoBehaviour {
 		if ( rozdatKarty ) {
 			casovac.Stop ();
 			 
-			KontorlaSkore ();
+			KontrolaSkore ();
 			 
 			rozdatKarty = false;
 
@@ -340,20 +340,20 @@ public class Hra : MonoBehaviour {
 			}
 
 			if ( jeInsurance () ) {
-				if ( udalsotCastiHry != null ) {
-					udalsotCastiHry ( HerneCasti.insuranceOtazka );
+				if ( udalostCastiHry != null ) {
+					udalostCastiHry ( HerneCasti.insuranceOtazka );
 				}
 			} else {
-				KontolaPoInsurance (); 
-				if ( udalsotCastiHry != null ) {
-					udalsotCastiHry ( HerneCasti.koniecRozdavania );
+				KontrolaPoInsurance (); 
+				if ( udalostCastiHry != null ) {
+					udalostCastiHry ( HerneCasti.koniecRozdavania );
 				}
 			}	
 		} else {
 			// In a split game the result is reported by splitHra, so the event is not raised here.
 			if ( jeSplitHra != 2) {
-				if (udalostVyledok != null) {
-					udalostVyledok ( vysledok );
+				if (udalostVysledok != null) {
+					udalostVysledok ( vysledok );
 				}
 			}
 			casti = HerneCasti.koniec;
@@ -468,7 +468,7 @@ public class Hra : MonoBehaviour {
 		}
 	}
 
-	public void Insuracne()
+	public void Insurance()
 	{
 		VlozitZetony v = FindObjectOfType<VlozitZetony> ();
 		v.VlozitPolovicu (StartZetony.position);
@@ -480,11 +480,11 @@ public class Hra : MonoBehaviour {
 			dohratPC = true;
 		} else {
 			JeInsurance = false;
-			KontolaPoInsurance ();
+			KontrolaPoInsurance ();
 		}
 	}
 
-	public void KontolaPoInsurance ()
+	public void KontrolaPoInsurance ()
 	{
 		int body = Hrac1.GetBody ();
 
@@ -501,8 +501,8 @@ public class Hra : MonoBehaviour {
 			dohratPC = true;
 		}
 
-		if (udalsotCastiHry != null) {
-			udalsotCastiHry ( HerneCasti.nieJeBjInsurance );
+		if (udalostCastiHry != null) {
+			udalostCastiHry ( HerneCasti.nieJeBjInsurance );
 		}
 	}
 

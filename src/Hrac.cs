@@ -144,7 +144,7 @@ public class Hrac : MonoBehaviour {
 		Kredit -= Poistne;
 	}
 
-	static public void VratitPositne ()
+	static public void VratitPoistne ()
 	{
 		Poistne = 0;
 	}

@@ -17,7 +17,7 @@ public class KartaGame : MonoBehaviour {
 	Vector3 smer;
 	Quaternion UholCiel;
 
-	float poslednaVzidalenost;
+	float poslednaVzdialenost;
 
 	bool jeMoving;
 	bool jeRotating;
@@ -69,9 +69,9 @@ public class KartaGame : MonoBehaviour {
 		OtocitNaKonci = false;
 	}
 	
-	public void MoveTo ( Vector3 cielPollozenie )
+	public void MoveTo ( Vector3 cielPolozenie )
 	{
-		ciel = cielPollozenie;
+		ciel = cielPolozenie;
 		jeMoving = true;
 		smer = ciel - transform.position;
 	}
@@ -92,13 +92,13 @@ public class KartaGame : MonoBehaviour {
 	private void moving ()
 	{
 		if (jeMoving) {
-			poslednaVzidalenost = (ciel - transform.position).magnitude;
+			poslednaVzdialenost = (ciel - transform.position).magnitude;
 			smer = smer.normalized * Rychlost * Time.deltaTime;
 			transform.position += smer;
 
 			// Arrival is detected when the distance stops shrinking, so the card snaps onto the
 			// target instead of overshooting.
-			if (poslednaVzidalenost <= (ciel - transform.position).magnitude) {
+			if (poslednaVzdialenost <= (ciel - transform.position).magnitude) {
 				transform.position = ciel;
 				jeMoving = false;
 

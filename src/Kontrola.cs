@@ -6,7 +6,7 @@ public class Kontrola
 	private int bodyPC;
 	private Vysledok vysledok;
 
-	public event koniecKola udalostVyledok;
+	public event koniecKola udalostVysledok;
 
 	public Kontrola ()
 	{
@@ -124,8 +124,8 @@ public class Kontrola
 	{
 		vysledok = vys;
 
-		if (udalostVyledok != null) {
-			udalostVyledok ( vysledok );
+		if (udalostVysledok != null) {
+			udalostVysledok ( vysledok );
 		}
 	}
 	#endregion

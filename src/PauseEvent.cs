@@ -20,7 +20,7 @@ public class PauseEvent : MonoBehaviour
 
     [HideInInspector]
     public bool jePausaMenuZobrazene;
-    private bool jeBacgroundsMenuZobrazene;
+    private bool jeBackgroundsMenuZobrazene;
 
 
     void Start()
@@ -29,7 +29,7 @@ public class PauseEvent : MonoBehaviour
         pohybTlacitka = GetComponent<PohybTlacitka>();
 
         jePausaMenuZobrazene = false;
-        jeBacgroundsMenuZobrazene = false;
+        jeBackgroundsMenuZobrazene = false;
         PozadiePauza.gameObject.SetActive(false);
  
         SetSound(false);
@@ -80,7 +80,7 @@ public class PauseEvent : MonoBehaviour
 
     public void ClickBackGround()
     {
-        jeBacgroundsMenuZobrazene = true;
+        jeBackgroundsMenuZobrazene = true;
         Background.gameObject.SetActive(true);
         Background.Zobrazit();
         anima.SetTrigger("showBack");
@@ -88,14 +88,14 @@ public class PauseEvent : MonoBehaviour
 
     public void ClickOK()  //zakliknutie obrazka
     {
-        jeBacgroundsMenuZobrazene = false;
+        jeBackgroundsMenuZobrazene = false;
         anima.SetTrigger("hideBack");
         Background.Skryt(true);    //schova panel pozadie
     }
 
     public void ClickBack()
     {
-        jeBacgroundsMenuZobrazene = false;
+        jeBackgroundsMenuZobrazene = false;
         anima.SetTrigger("hideBack");
         Background.Skryt(false);
     }

@@ -66,7 +66,7 @@ public class ScrollEffect : MonoBehaviour {
                     // frame.
                     if(PosledneVybranePozadie != i)
                     {
-                        pozadie.sprite = GameSettings.gameSettings.GetSelectedBackgorund(i);
+                        pozadie.sprite = GameSettings.gameSettings.GetSelectedBackground(i);
                         PosledneVybranePozadie = i;
                     }
                 }
@@ -97,7 +97,7 @@ public class ScrollEffect : MonoBehaviour {
         }
         else
         {
-            pozadie.sprite = GameSettings.gameSettings.GetBackgorund();
+            pozadie.sprite = GameSettings.gameSettings.GetBackground();
         }
     }
 }

@@ -62,7 +62,7 @@ public class SplitHra : MonoBehaviour
         if (Hrac.Vlozit(Hrac.Vklad))
         {
             VlozitZetony zet = FindObjectOfType<VlozitZetony>();
-            zet.MoveZeotny(CielSplit1);
+            zet.MoveZetony(CielSplit1);
             zet.VlozitDvojnasobokSplit(StartZetony.position, CielSplit2);
         }
 
@@ -184,7 +184,7 @@ public class SplitHra : MonoBehaviour
     }
 
     public event kartaDosla udalostSplitKoniec;
-    public event koniecKolaVyhra udalostVyledokVyhra;
+    public event koniecKolaVyhra udalostVysledokVyhra;
 
     public event zmenaTlacitka udalostTlacitka;
 
@@ -209,8 +209,8 @@ public class SplitHra : MonoBehaviour
 
         int celkovaVyhra = vyhra1 + vyhra2;
 
-        if (udalostVyledokVyhra != null)
-            udalostVyledokVyhra(celkovaVyhra);
+        if (udalostVysledokVyhra != null)
+            udalostVysledokVyhra(celkovaVyhra);
     }
 
     public void NoveKolo()

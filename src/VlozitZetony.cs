@@ -74,9 +74,9 @@ public class VlozitZetony : MonoBehaviour {
 	public void VymazatZetony() {
 		// Destroys every object tagged zeton in the scene, including untracked copies and
 		// insurance chips.
-		GameObject[] vlozeney = GameObject.FindGameObjectsWithTag ("zeton");
-		for (int i = 0; i < vlozeney.Length; i++)
-			Destroy (vlozeney [i]);
+		GameObject[] vlozene = GameObject.FindGameObjectsWithTag ("zeton");
+		for (int i = 0; i < vlozene.Length; i++)
+			Destroy (vlozene [i]);
 		
 		vlozeneZetony = new List<GameObject> ();
 		vlozeneZetonyHodnota = new List<int> ();
@@ -129,7 +129,7 @@ public class VlozitZetony : MonoBehaviour {
 	}
 
 	public void OdobratPoistne() {
-		Hrac.VratitPositne ();
+		Hrac.VratitPoistne ();
 		if (vlozeneZetonyPoistne != null && vlozeneZetonyPoistne.Count > 0) {
 			for (int i = 0; i < vlozeneZetonyPoistne.Count; i++) {
 				Destroy (vlozeneZetonyPoistne [i]);
@@ -139,7 +139,7 @@ public class VlozitZetony : MonoBehaviour {
 	}
 
 	public void OdobratVklad() {
-		Hrac.VratitPositne ();
+		Hrac.VratitPoistne ();
 		if (vlozeneZetony != null && vlozeneZetony.Count > 0) {
 			for (int i = 0; i < vlozeneZetony.Count; i++) {
 				Destroy (vlozeneZetony [i]);
@@ -184,7 +184,7 @@ public class VlozitZetony : MonoBehaviour {
 		}
 	}
 
-	public void MoveZeotny(Transform ciel) {
+	public void MoveZetony(Transform ciel) {
 		GameObject[] vlozenyZeton = GameObject.FindGameObjectsWithTag("zeton");
 		
 		for(int i = 0 ; i < vlozenyZeton.Length; i++) {

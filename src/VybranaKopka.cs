@@ -6,7 +6,7 @@ public class VybranaKopka : MonoBehaviour
     private Vector3 Ciel;
     private Vector3 smer;
     private bool jeMove;
-    private float poslednaVzidalenost;
+    private float poslednaVzdialenost;
     private Animator anima;
 
     // Use this for initialization
@@ -32,7 +32,7 @@ public class VybranaKopka : MonoBehaviour
     {
         if (jeMove)
         {
-            poslednaVzidalenost = (Ciel - transform.position).magnitude;
+            poslednaVzdialenost = (Ciel - transform.position).magnitude;
             // smer is normalised again every frame, so the stack moves Rychlost units per second
             // whatever the starting distance.
             smer = smer.normalized * Rychlost * Time.deltaTime;
@@ -40,7 +40,7 @@ public class VybranaKopka : MonoBehaviour
 
             // Movement stops once a step no longer brings the stack closer, which happens after
             // overshooting. The stack then snaps onto the target.
-            if (poslednaVzidalenost <= (Ciel - transform.position).magnitude)
+            if (poslednaVzdialenost <= (Ciel - transform.position).magnitude)
             {
                 jeMove = false;
                 transform.position = Ciel;

@@ -48,7 +48,7 @@ public class TableTests
         var s = Deal(1);
         Vysledok result = Vysledok.nic;
         int dealer = 0;
-        s.Game.udalostVyledok += v => { result = v; dealer = s.Dealer.GetBody(); };
+        s.Game.udalostVysledok += v => { result = v; dealer = s.Dealer.GetBody(); };
         Assert.Equal((2, 2), (s.Player.karty.Count, s.Dealer.karty.Count));
         Assert.Null(s.Dealer.karty[1].GetComponent<SpriteRenderer>().sprite);
         Assert.Equal("[Game] undo hit stand double surrender pause", s.Status());
@@ -75,7 +75,7 @@ public class TableTests
     {
         var s = Deal(53);
         Vysledok result = Vysledok.nic;
-        s.Game.udalostVyledok += v => result = v;
+        s.Game.udalostVysledok += v => result = v;
         Assert.Equal(9, s.Player.GetBody());
         Assert.Contains(" double ", s.Status());
         s.Command("double", 1);
@@ -99,7 +99,7 @@ public class TableTests
     {
         var s = Deal(3);
         int paid = -1, second = 0;
-        s.Game.splitHra.udalostVyledokVyhra += v => { paid = v; second = s.Split2.GetBody(); };
+        s.Game.splitHra.udalostVysledokVyhra += v => { paid = v; second = s.Split2.GetBody(); };
         Assert.Contains(" split ", s.Status());
         Assert.Equal("[Game] hit stand pause", s.Command("split"));
         Assert.Equal((980f, 20), (Hrac.Kredit, Hrac.Vklad));
