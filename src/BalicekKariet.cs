@@ -79,7 +79,7 @@ public class BalicekKariet
 		int esoIndex = 0;
 		int kralNizInd = 10;
 		int kralVysInd = 11;
-		int kralCosInd = 12;
+		int kralInd = 12;
 		int n = 2;
 
 		for (int i = 0; i < 52; i++) {
@@ -92,9 +92,9 @@ public class BalicekKariet
 			} else if (i == kralVysInd) {
 				karty [i] = new Karta (10, "vys");
 				kralVysInd+=13;
-			} else if (i == kralCosInd) {
+			} else if (i == kralInd) {
 				karty [i] = new Karta (10, "kral");
-				kralCosInd+=13;
+				kralInd+=13;
 			} else {
 				karty [i] = new Karta (n, n.ToString ());
 				n++;

@@ -12,7 +12,7 @@ public class Brzda : MonoBehaviour {
 	
 	}
 
-	void FixedUpadate(){
+	void FixedUpdate(){
 	
 	}
 

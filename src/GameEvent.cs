@@ -51,7 +51,7 @@ public class GameEvent : MonoBehaviour {
 	/// Latch so the table UI is shown once each time the game screen becomes visible; it is cleared
 	/// again when the screen is hidden.
 	/// </summary>
-	private bool je = false;
+	private bool jeStolZobrazeny = false;
 	private bool casIde = false;
 	private bool casIdeGameOver = false;
 
@@ -76,8 +76,8 @@ public class GameEvent : MonoBehaviour {
 	}
 
 	void Update(){
-		if (!je && ObrazovkaGame.JeZobrazene) {
-			je = true;
+		if (!jeStolZobrazeny && ObrazovkaGame.JeZobrazene) {
+			jeStolZobrazeny = true;
 			Vklad.Zobrazit ();
 			Potlac.gameObject.SetActive (true);
 			ButtonZetony.SetActive (true);
@@ -108,7 +108,7 @@ public class GameEvent : MonoBehaviour {
 			Stol.Hide ();
 			hracKruhPreZetony.Skryt ();
 			Vklad.Skryt ();
-			je = false;
+			jeStolZobrazeny = false;
 		}
 	}
 

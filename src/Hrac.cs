@@ -66,7 +66,7 @@ public class Hrac : MonoBehaviour {
 		Vklad = 0;
 	}
 
-	static public int ZvysitKredit1(float nasobok)
+	static public int ZvysitKreditVratitHodnotu(float nasobok)
 	{
 		int hodnota = vklad + (int)( vklad * nasobok );
 		Kredit += hodnota;

@@ -67,7 +67,7 @@ public class ScreenManager : MonoBehaviour
         }
     }
 
-    public void Zobrazit2(ScreenType screen)
+    public void ZobrazitVsetky(ScreenType screen)
     {
         for (int c = 0; c < Screeny.Length; c++)
         {

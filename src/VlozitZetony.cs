@@ -53,22 +53,22 @@ public class VlozitZetony : MonoBehaviour {
 
 	public GameObject DatTypZetonu(int hodnota) {
 		// A value not in the switch keeps index 0 and shows the prefab for 1.
-		int spravanaHodnota = 0;
+		int indexZetonu = 0;
 		switch(hodnota) {
-		case 1: spravanaHodnota = 0; break;
-		case 5: spravanaHodnota = 1; break;
-		case 10: spravanaHodnota = 2; break;
-		case 50: spravanaHodnota = 3; break;
-		case 100: spravanaHodnota = 4; break;
-		case 500: spravanaHodnota = 5; break;
-		case 1000: spravanaHodnota = 6; break;
-		case 2000: spravanaHodnota = 7; break;
-		case 5000: spravanaHodnota = 8; break;
-		case 10000: spravanaHodnota = 9; break;
-		case 25000: spravanaHodnota = 10; break;
-		case 50000: spravanaHodnota = 11; break;
+		case 1: indexZetonu = 0; break;
+		case 5: indexZetonu = 1; break;
+		case 10: indexZetonu = 2; break;
+		case 50: indexZetonu = 3; break;
+		case 100: indexZetonu = 4; break;
+		case 500: indexZetonu = 5; break;
+		case 1000: indexZetonu = 6; break;
+		case 2000: indexZetonu = 7; break;
+		case 5000: indexZetonu = 8; break;
+		case 10000: indexZetonu = 9; break;
+		case 25000: indexZetonu = 10; break;
+		case 50000: indexZetonu = 11; break;
 		}
-		return Zetony [spravanaHodnota];
+		return Zetony [indexZetonu];
 	}
 
 	public void VymazatZetony() {
