@@ -419,8 +419,7 @@ public class GameEvent : MonoBehaviour {
 		// vyhra is added straight to credit and the stake is cleared. A positive amount shows the
 		// win banner and waits 2.4 s. Otherwise the wait is DlzkaCakania.
 		if (vyhra > 0) {
-			string nadpis = "PLAYER WINS!";
-			Vyhra.Show (nadpis);
+			Vyhra.Show ("PLAYER WINS!");
 			casovac = new Casovac (CasVysledok);
 			CasVysledok = 2.4f;
 		}

@@ -90,7 +90,7 @@ public class Hra : MonoBehaviour {
 	{
 		// Player cards always flip face up when they arrive. The handler unsubscribes itself after
 		// the arrival.
-		Hrac1.VybratKartu ((GameObject)Instantiate (Karta, transform.position, Karta.transform.rotation), true);
+		Hrac1.VybratKartu (Instantiate (Karta, transform.position, Karta.transform.rotation), true);
 		IdeKarta = true;
 		Hrac1.kartaDosla += Hrac_kartaDosla;
 	}
@@ -123,7 +123,7 @@ public class Hra : MonoBehaviour {
 			kartaPolojena = true;
 		}
 
-		PC.VybratKartu ((GameObject)Instantiate (Karta, transform.position, Karta.transform.rotation), kartaPolojena);
+		PC.VybratKartu (Instantiate (Karta, transform.position, Karta.transform.rotation), kartaPolojena);
 		PC.kartaDosla += PC_kartaDosla;
 	}
 

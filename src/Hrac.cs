@@ -31,10 +31,9 @@ public class Hrac : MonoBehaviour {
 			return poistne;
 		}
 		set {
-			float hodnota = value;
 			// The setter halves whatever is assigned, so Poistne = x stores x / 2 with integer
 			// truncation.
-			poistne = (int)(hodnota / 2f);
+			poistne = (int)(value / 2f);
 		}
 	}
 		
@@ -61,8 +60,7 @@ public class Hrac : MonoBehaviour {
 	{
 		// Adds the stake back plus the truncated winnings and clears the stake. For example, a
 		// stake of 10 at a multiplier of 1 adds 20.
-		int hodnota = vklad + (int)( vklad * nasobok );
-		Kredit += hodnota;
+		Kredit += vklad + (int)( vklad * nasobok );
 		Vklad = 0;
 	}
 
@@ -83,8 +81,7 @@ public class Hrac : MonoBehaviour {
 
 	static public void VratitPolovicuVkladu  ()
 	{
-		int hodnota = vklad / 2;
-		Kredit += hodnota;
+		Kredit += vklad / 2;
 		Vklad = 0;
 	}
 
@@ -152,8 +149,7 @@ public class Hrac : MonoBehaviour {
 	static public void VyhraInsurance ()
 	{
 		// Pays the insurance back twice, clears the stake and resets Poistne.
-		int kredit = Poistne * 2;
-		Hrac.Kredit += kredit;
+		Kredit += Poistne * 2;
 		Vklad = 0;
 		Poistne = 0;
 	}

@@ -139,8 +139,7 @@ public class KartaGame : MonoBehaviour {
 			transform.rotation = Quaternion.Lerp ( transform.rotation, cielUhol, Time.deltaTime * RychlostFlip );
 
 			if (!flipSprite) {
-				Quaternion rot = transform.rotation;
-				Vector3 eul = rot.eulerAngles;
+				Vector3 eul = transform.rotation.eulerAngles;
 
 				// The face sprite is swapped in partway through the flip, and flipY makes up for
 				// the 180 degree turn.

@@ -170,8 +170,7 @@ public class Kontrola
 	private int Vyhra( float nasobok, int vklad)
 	{
 		// The multiplied part is truncated, so a stake of 5 at 1.5 pays 5 + 7 = 12.
-		int vyhra = vklad + (int) ( vklad * nasobok );
-		return vyhra;
+		return vklad + (int) ( vklad * nasobok );
 	}
 
 	#endregion

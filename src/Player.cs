@@ -386,7 +386,6 @@ public class Player : MonoBehaviour
 
     public void PosunutKarty()
     {
-        float offsetZ = ((karty.Count - 1) * 0.5f) / karty.Count;
         // karty sa pocitaju odspoda...
         for (int i = karty.Count - 1; i >= 0; i--)
         {

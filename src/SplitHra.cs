@@ -48,9 +48,9 @@ public class SplitHra : MonoBehaviour
     {
         PC = pc;
         // The two original cards are copied; the original hand is then hidden, not moved.
-        Split1.VybratKartu((GameObject)Instantiate(hrac.karty[0], hrac.karty[0].transform.position, Quaternion.Euler(0, 180, 0)), hrac.karty[0].GetComponent<KartaGame>().karta);
+        Split1.VybratKartu(Instantiate(hrac.karty[0], hrac.karty[0].transform.position, Quaternion.Euler(0, 180, 0)), hrac.karty[0].GetComponent<KartaGame>().karta);
         Split1.kartaDosla += new kartaDosla(Split1_kartaDosla);
-        Split2.VybratKartu((GameObject)Instantiate(hrac.karty[1], hrac.karty[1].transform.position, Quaternion.Euler(0, 180, 0)), hrac.karty[1].GetComponent<KartaGame>().karta);
+        Split2.VybratKartu(Instantiate(hrac.karty[1], hrac.karty[1].transform.position, Quaternion.Euler(0, 180, 0)), hrac.karty[1].GetComponent<KartaGame>().karta);
         Split2.kartaDosla += new kartaDosla(Split2_kartaDosla);
         
         Split1.ZobrazitKruhSplit();
@@ -91,7 +91,7 @@ public class SplitHra : MonoBehaviour
         // After the copied card lands, each hand is automatically given its second card.
         if (Split1.karty.Count == 1)
         {
-            Split1.VybratKartu((GameObject)Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
+            Split1.VybratKartu(Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
             Split1.kartaDosla += new kartaDosla(Split1_kartaDosla);
         }
         else if (Split1.GetBody() >= 21)
@@ -108,7 +108,7 @@ public class SplitHra : MonoBehaviour
 
         if (Split2.karty.Count == 1)
         {
-            Split2.VybratKartu((GameObject)Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
+            Split2.VybratKartu(Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
             Split2.kartaDosla += new kartaDosla(Split2_kartaDosla);
         }
         else if (Split2.karty.Count == 2)
@@ -138,7 +138,7 @@ public class SplitHra : MonoBehaviour
                 DostSplit();
                 return;
             }
-            Split1.VybratKartu((GameObject)Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
+            Split1.VybratKartu(Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
             Split1.kartaDosla += new kartaDosla(Split1_kartaDosla);
             ideKarta = true;
         }
@@ -149,7 +149,7 @@ public class SplitHra : MonoBehaviour
                 DostSplit();
                 return;
             }
-            Split2.VybratKartu((GameObject)Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
+            Split2.VybratKartu(Instantiate(hra.Karta, hra.transform.position, hra.Karta.transform.rotation), true);
             Split2.kartaDosla += new kartaDosla(Split2_kartaDosla);
             ideKarta = true;
         }

@@ -90,7 +90,7 @@ public class VlozitZetony : MonoBehaviour {
 		GameObject[] vlozenyZeton = GameObject.FindGameObjectsWithTag("zeton");
 
 		for(int i = 0 ; i< vlozenyZeton.Length; i++) {
-			GameObject kopia = (GameObject) Instantiate(vlozenyZeton[i],start, Quaternion.identity);
+			GameObject kopia = Instantiate(vlozenyZeton[i],start, Quaternion.identity);
 			kopia.transform.SetParent(ciel);
 			
 			if(RychlostZetonov <= 0)
@@ -106,7 +106,7 @@ public class VlozitZetony : MonoBehaviour {
 	/// </summary>
 	public void VlozitPolovicu(Vector3 start) {
 		// The half is read before Hrac.VlozitPoistne is called.
-		int hodnotaVkladu = (int)(Hrac.Vklad / 2);
+		int hodnotaVkladu = Hrac.Vklad / 2;
 		Hrac.VlozitPoistne ();
 		
 		// Insurance chips are tracked only here, and the list stays null until the first call.
@@ -174,7 +174,7 @@ public class VlozitZetony : MonoBehaviour {
 		Vector3 start = transform.position;
 
 		for(int i = 0 ; i< vlozenyZeton.Length; i++) {
-			GameObject kopia = (GameObject) Instantiate(vlozenyZeton[i],start, Quaternion.identity);
+			GameObject kopia = Instantiate(vlozenyZeton[i],start, Quaternion.identity);
 			kopia.transform.SetParent(CielHraca);
 			
 			if(RychlostZetonov <= 0)

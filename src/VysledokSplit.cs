@@ -39,31 +39,31 @@ using UnityEngine.UI;
             switch (vys)
             {
                 case (Vysledok.vitazstvo):
-                    vysledok = (GameObject)Instantiate(Vyhra, vysledokCiel.position, Quaternion.identity);
+                    vysledok = Instantiate(Vyhra, vysledokCiel.position, Quaternion.identity);
                     sprava = "PLAYER WINS!";
                     break;
 
                 case (Vysledok.prehra):
-                    vysledok = (GameObject)Instantiate(Prehra, vysledokCiel.position, Quaternion.identity);
+                    vysledok = Instantiate(Prehra, vysledokCiel.position, Quaternion.identity);
                     sprava = "DEALER WINS!";
                     break;
 
                 case (Vysledok.bust):
-                    vysledok = (GameObject)Instantiate(Bust, vysledokCiel.position, Quaternion.identity);
+                    vysledok = Instantiate(Bust, vysledokCiel.position, Quaternion.identity);
                     sprava = "BUST!";
                     break;
 
                 case (Vysledok.remiza):
-                    vysledok = (GameObject)Instantiate(Remiza, vysledokCiel.position, Quaternion.identity);
+                    vysledok = Instantiate(Remiza, vysledokCiel.position, Quaternion.identity);
                     sprava = "PUSH!";
                     break;
 
                 case (Vysledok.bjHrac):
-                    vysledok = (GameObject)Instantiate(Vyhra, vysledokCiel.position, Quaternion.identity);
+                    vysledok = Instantiate(Vyhra, vysledokCiel.position, Quaternion.identity);
                     sprava = "BLACKJACK!";
                     break;
                 case (Vysledok.bjPc):
-                    vysledok = (GameObject)Instantiate(Prehra, vysledokCiel.position, Quaternion.identity);
+                    vysledok = Instantiate(Prehra, vysledokCiel.position, Quaternion.identity);
                     sprava = "DEALER WINS!";
                     break;
 
