@@ -243,8 +243,8 @@ public class GameEvent : MonoBehaviour {
 		GameSettings.gameSettings.SaveKredit ();
 		hra.NoveKolo ();
 		hraSplit.NoveKolo ();
-		// Both games are cleared before leaving to screen 0.
-		ScreenManager.screenManager.Zobrazit (0);
+		// Both games are cleared before leaving to the menu.
+		ScreenManager.screenManager.Zobrazit (ScreenType.Menu);
 	}
 
 	public void ClickPausa(){

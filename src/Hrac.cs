@@ -44,7 +44,7 @@ public class Hrac : MonoBehaviour {
 		Kredit = GameSettings.settings.Kredit;
 
 		if ( Kredit <= 0 ) {
-			Kredit = 500;
+			Kredit = kreditReset;
 		}
 	}
 	

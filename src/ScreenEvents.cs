@@ -37,15 +37,15 @@ public class ScreenEvents : MonoBehaviour
 
     public void OnClick(int kam)
     {
-        if(kam==4)
+        if(kam==(int)ScreenType.Settings)
         {
             ScrollEfekt.Zobrazit();
         }
-        if(kam==3)
+        if(kam==(int)ScreenType.Instructions)
         {
             Instruction.anchoredPosition = new Vector2(0, 0);  //aby bola pripravena na rozbalenie
         }
-        if(kam==4)
+        if(kam==(int)ScreenType.Settings)
         {
             SetMusic(false);
             SetSound(false);
@@ -74,7 +74,7 @@ public class ScreenEvents : MonoBehaviour
     public void OnBackgroundClick()
     {
         ScrollEfekt.Skryt(true);
-        ScreenManager.screenManager.Zobrazit(4);
+        ScreenManager.screenManager.Zobrazit(ScreenType.Settings);
     }
 
     public void ClickYes()
