@@ -113,17 +113,17 @@ public class Hra : MonoBehaviour {
 	{
 		// Only the dealer's first card, dealt while tahy is below 2, and cards drawn during the
 		// play-out arrive face up. The second deal card stays face down until OtocitPoslednuKartu.
-		bool kartaPolojena = false;
+		bool kartaPolozena = false;
 
 		if (tahy < 2) {
-			kartaPolojena = true;
+			kartaPolozena = true;
 		} 
 
 		if (dohratPC) {
-			kartaPolojena = true;
+			kartaPolozena = true;
 		}
 
-		PC.VybratKartu (Instantiate (Karta, transform.position, Karta.transform.rotation), kartaPolojena);
+		PC.VybratKartu (Instantiate (Karta, transform.position, Karta.transform.rotation), kartaPolozena);
 		PC.kartaDosla += PC_kartaDosla;
 	}
 
